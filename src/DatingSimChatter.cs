@@ -94,14 +94,14 @@ public Text CharacterText;
 void Start()
 {    
     
-    AIDS();
+    DisableLines();
     DisableImg();
     
     Options.SetActive(true);
     SpecialOptions.SetActive(false);
     
     StarterImg.SetActive(true);
-    AIDS();
+    DisableLines();
     Starterline.SetActive(true);
     Button1.SetActive(false);
     Button2.SetActive(true);
@@ -128,7 +128,7 @@ void Start()
  {
     DisableImg();
     TheoImg.SetActive(true);
-    AIDS();
+    DisableLines();
     TheoLine1.SetActive(true);
     Button1.SetActive(false);
     Button2.SetActive(true);
@@ -159,7 +159,7 @@ public void NextLine()
     {
         DisableImg();
         TheoImg.SetActive(true);
-        AIDS();
+        DisableLines();
         TheoLine2.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -173,7 +173,7 @@ public void NextLine()
     {
         DisableImg();
         SimonImg.SetActive(true);
-        AIDS();
+        DisableLines();
         SimonLine1.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -187,7 +187,7 @@ public void NextLine()
     {
         DisableImg();
         AlvinImg.SetActive(true);
-        AIDS();
+        DisableLines();
         AlvinLine1.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -200,7 +200,7 @@ public void NextLine()
     {
         DisableImg();
         TheoImg.SetActive(true);
-        AIDS();
+        DisableLines();
         TheoLine3.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -219,7 +219,7 @@ public void NextLine()
     {
         DisableImg();
         StarterImg.SetActive(true);
-        AIDS();
+        DisableLines();
         Starterline2.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -233,7 +233,7 @@ public void NextLine()
     {
         DisableImg();
         AlvinCrewImg.SetActive(true);
-        AIDS();
+        DisableLines();
         Starterline3.SetActive(true);
         Button1.SetActive(true);
         Button2.SetActive(true);
@@ -253,7 +253,7 @@ public void NextLine()
     {
         DisableImg();
         AlvinCrewImg.SetActive(true);
-        AIDS();
+        DisableLines();
         AggylineFinal.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -266,7 +266,7 @@ public void NextLine()
     {
         DisableImg();
         SimonImg.SetActive(true);
-        AIDS();
+        DisableLines();
         Romanceline1.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -279,7 +279,7 @@ public void NextLine()
     {
         DisableImg();
         TheoImg.SetActive(true);
-        AIDS();
+        DisableLines();
         RomanceLine2.SetActive(true);
         Button1.SetActive(false);
         Button2.SetActive(true);
@@ -342,7 +342,7 @@ IEnumerator Wait3Secs()
  }
 
  
- public void AIDS()
+ public void DisableLines()
  {
      Starterline.SetActive(false);
      Starterline2.SetActive(false);
