@@ -314,7 +314,7 @@ public void SexxyTime()
     Animator animator1 = back1.GetComponent<Animator>();
      animator1.enabled = true;
     
-    StartCoroutine(Wait3Secs());
+    StartCoroutine(HideBack1Later());
     Music.SetActive(true);
     Grime.SetActive(false);
     Panel.enabled = true;
@@ -322,7 +322,7 @@ public void SexxyTime()
     AlvinCrewImg.SetActive(true);
 }
 
-IEnumerator Wait3Secs()
+IEnumerator HideBack1Later()
     {
         yield return new WaitForSeconds(1.9f);
         back1.SetActive(false);
