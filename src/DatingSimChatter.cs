@@ -112,8 +112,7 @@ void Start()
     
     back1.SetActive(true);
     
-    Animator animator1 = back1.GetComponent<Animator>();
-     animator1.enabled = false; 
+    back1.GetComponent<Animator>().enabled = false;
     
     Music.SetActive(false);
     Grime.SetActive(true);
@@ -311,8 +310,7 @@ public void NextLine()
  
 public void SexxyTime()
 {
-    Animator animator1 = back1.GetComponent<Animator>();
-     animator1.enabled = true;
+    back1.GetComponent<Animator>().enabled = true;
     
     StartCoroutine(HideBack1Later());
     Music.SetActive(true);
