@@ -12,7 +12,7 @@ public float UWURate;
 
 public Text CharacterText;
  
- private Text Data;
+ private Text ButtonText;
  
  private int currentLine = 1;  //Determines what current line is pre-set to play.
  
@@ -107,8 +107,8 @@ void Start()
     Button2.SetActive(true);
     Button3.SetActive(false);
     ButtonSpecial.SetActive(false);
-    Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-    Data.text = Rom0_1;
+    ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+    ButtonText.text = Rom0_1;
     
     back1.SetActive(true);
     
@@ -133,8 +133,8 @@ void Start()
     Button2.SetActive(true);
     Button3.SetActive(false);
     ButtonSpecial.SetActive(false);
-    Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-    Data.text = RomT1_1;
+    ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+    ButtonText.text = RomT1_1;
     currentLine = 100;
  }
 
@@ -164,8 +164,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = RomT1_2;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = RomT1_2;
         Music.SetActive(false);
     }
     if (currentLine == 102) 
@@ -178,8 +178,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = RomT1_3;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = RomT1_3;
         Music.SetActive(true);
     }
     if (currentLine == 103) 
@@ -192,8 +192,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = RomT1_4;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = RomT1_4;
     }
     if (currentLine == 104) 
     {
@@ -205,8 +205,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = RomT1_5;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = RomT1_5;
     }
     if (currentLine == 105) 
     {
@@ -224,8 +224,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = Rom0_2;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = Rom0_2;
     }
     
     if (currentLine == 3)
@@ -238,12 +238,12 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(true);
-        Data = Button1.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = Rom1_1;
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = Rom1_2;
-        Data = ButtonSpecial.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = Rom1_3;
+        ButtonText = Button1.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = Rom1_1;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = Rom1_2;
+        ButtonText = ButtonSpecial.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = Rom1_3;
         
         SexxyTime();
     }
@@ -258,8 +258,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = Rom0_3;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = Rom0_3;
     }
     if (currentLine == 5)
     {
@@ -271,8 +271,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = Rom0_3;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = Rom0_3;
     }
     if (currentLine == 6)
     {
@@ -284,8 +284,8 @@ public void NextLine()
         Button2.SetActive(true);
         Button3.SetActive(false);
         ButtonSpecial.SetActive(false);
-        Data = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
-        Data.text = Rom0_1;
+        ButtonText = Button2.transform.GetChild(0).gameObject.GetComponent<Text>();
+        ButtonText.text = Rom0_1;
     }
     
     
